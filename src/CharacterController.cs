@@ -99,6 +99,7 @@ public class CharacterController : MonoBehaviour
 			if(!AppParammeteres.startGame)
 			{
 				AppParammeteres.startGame = true;
+				pushAndDashText.SetActive(false);
 			}
 		}
 
@@ -207,10 +208,10 @@ public class CharacterController : MonoBehaviour
 
     void OnTriggerEnter2D(Collider2D other)
     {
-    	// Touching Rubin is harmless; any other trigger ends the game.
+    	// A touched Rubin goes to the spawner and is harmless; any other trigger ends the game.
     	if(other.gameObject.name == "Rubin")
     	{
-    		
+    		rubinSpawner.takeRubin(other.gameObject);
     	}
     	else
     	{

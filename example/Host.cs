@@ -164,13 +164,13 @@ public class Host
 		spawner.rubinPrefab = Prefab("Rubin");
 
 		var ball = Make("CharacterA");
-		var character = ball.AddComponent<SpriteRenderer>();
+		var ballSprite = ball.AddComponent<SpriteRenderer>();
 		ball.AddComponent<Collider2D>();
 		ball.AddComponent<Rigidbody2D>();
 		ball.AddComponent<AudioSource>();
 		var controller = ball.AddComponent<CharacterController>();
 		controller.characterSprite = Art("ball");
-		character.sprite = controller.characterSprite[0];
+		ballSprite.sprite = controller.characterSprite[0];
 		controller.clip = new AudioClip { name = "jump" };
 		controller.pushAndDashText = hint.gameObject;
 		spawner.player = ball;

@@ -275,7 +275,9 @@ namespace UnityEngine
 
 		internal void StepCoroutines()
 		{
-			foreach (var routine in routines?.ToList() ?? new List<IEnumerator>())
+			if (routines == null)
+				return;
+			foreach (var routine in routines.ToList())
 			{
 				if (!(routine.Current is WaitForSeconds wait && Time.time < wait.due))
 					Advance(routine);

@@ -41,6 +41,7 @@ public class ContinueGameAfterVideoAds : MonoBehaviour {
 			
 			internetStatus = "Offline";
 			yield return new WaitForSeconds (1f);
+			www.Dispose ();
 			www = new WWW ("http://www.google.com");
 			StartCoroutine (checkConnection ());
 			
@@ -48,6 +49,7 @@ public class ContinueGameAfterVideoAds : MonoBehaviour {
 			
 			internetStatus = "Online";
 			yield return new WaitForSeconds (60f);
+			www.Dispose ();
 			www = new WWW ("http://www.google.com");
 			StartCoroutine (checkConnection ());
 			

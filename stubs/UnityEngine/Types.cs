@@ -196,7 +196,7 @@ namespace UnityEngine
 	/// <summary>
 	/// A real HTTP GET, made at once; reading error waits for it to end.
 	/// </summary>
-	public class WWW
+	public class WWW : IDisposable
 	{
 		readonly Task<string> request;
 
@@ -206,6 +206,8 @@ namespace UnityEngine
 		}
 
 		public string error => request.Result;
+
+		public void Dispose() => request.Dispose();
 
 		static async Task<string> Get(string url)
 		{

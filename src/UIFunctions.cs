@@ -86,8 +86,8 @@ void Update()
 	public void shareInTwitter()
 	{
 		int score = PlayerPrefs.GetInt ("bestResult");
-		string azure = "My best result is " + score + " points in ";
-		Share (azure, "https://play.google.com/store/apps/details?id=com.example.balljump", 
+		string message = "My best result is " + score + " points in ";
+		Share (message, "https://play.google.com/store/apps/details?id=com.example.balljump", 
 			"ExampleDev", "en");
 	}
 
@@ -105,7 +105,7 @@ void Update()
 	public void shareInFaceBook()
 	{
 		int score = PlayerPrefs.GetInt ("bestResult");
-		string azure = "My best result is " + score + " points in ";
+		string message = "My best result is " + score + " points in ";
 		string url = "https://play.google.com/store/apps/details?id=com.example.balljump";
 		string app_id = "YOUR_FACEBOOK_APP_ID";
 		string description = "Enjoy this free game! Challenge yourself and your friends.";
@@ -114,7 +114,7 @@ void Update()
 			"app_id=" + app_id +
 			"&link=" + url +
 			"&name=" + "Ball Jump" +
-			"&caption=" + azure +
+			"&caption=" + message +
 			"&description=" + description +
 			"&redirect_uri=https://facebook.com/");
 	}

@@ -14,7 +14,7 @@ public class LevelGeneration : MonoBehaviour
 	/// leave every odd slot empty.
 	/// </summary>
 	private GameObject[] AllBarriers = new GameObject[100];
-	private float[] TimeForAcrtiveBarriers = new float[100];
+	private float[] TimeForActiveBarriers = new float[100];
 	private int barriersAmount;
 	private float timer;
 
@@ -27,10 +27,10 @@ public class LevelGeneration : MonoBehaviour
 		// The level loops every 80 slots of 7 units, so sizeOfLine is 560.
 		sizeOfLine = (int)step * 80;
 
-		for(int i = 0; i < TimeForAcrtiveBarriers.Length; i++)
+		for(int i = 0; i < TimeForActiveBarriers.Length; i++)
 		{
 			// Each slot gets a random activation delay from 0 to 2.999 s, in millisecond steps.
-			TimeForAcrtiveBarriers[i] = Random.Range(0, 3000) / (float)1000;
+			TimeForActiveBarriers[i] = Random.Range(0, 3000) / 1000f;
 		}
 
 		StartPosition();
@@ -76,7 +76,7 @@ public class LevelGeneration : MonoBehaviour
 			//PartOne
 			for(int i = 3; i < 10; i++)
 			{
-				if(timer >= TimeForAcrtiveBarriers[i])
+				if(timer >= TimeForActiveBarriers[i])
 				{
 					AllBarriers[i].SetActive(true);
 				}
@@ -85,7 +85,7 @@ public class LevelGeneration : MonoBehaviour
 			//PartTwo
 			for(int i = 12; i < 25; i++)
 			{
-				if(timer >= TimeForAcrtiveBarriers[i])
+				if(timer >= TimeForActiveBarriers[i])
 				{
 					AllBarriers[i].SetActive(true);
 				}
@@ -94,7 +94,7 @@ public class LevelGeneration : MonoBehaviour
 			//PartThree
 			for(int i = 27; i < 61; i+= 2)
 			{
-				if(timer >= TimeForAcrtiveBarriers[i])
+				if(timer >= TimeForActiveBarriers[i])
 				{
 					AllBarriers[i].SetActive(true);
 				}
@@ -103,7 +103,7 @@ public class LevelGeneration : MonoBehaviour
 			//PartFour
 			for(int i = 63; i < 71; i++)
 			{
-				if(timer >= TimeForAcrtiveBarriers[i])
+				if(timer >= TimeForActiveBarriers[i])
 				{
 					AllBarriers[i].SetActive(true);
 				}
@@ -112,7 +112,7 @@ public class LevelGeneration : MonoBehaviour
 			//PartFive
 			for(int i = 72; i < 80; i++)
 			{
-				if(timer >= TimeForAcrtiveBarriers[i])
+				if(timer >= TimeForActiveBarriers[i])
 				{
 					AllBarriers[i].SetActive(true);
 				}
